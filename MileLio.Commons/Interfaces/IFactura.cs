@@ -1,0 +1,6 @@
+namespace MileLio.Commons.Interfaces
+{
+    public interface IFactura
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace MileLio.Commons.Utils
+{
+    public enum ClienteEstadoAvisos
+    {
+        SinAvisos,
+        PrimerAviso,
+        SegundoAviso,
+        AvisoFinal
+    }
+}

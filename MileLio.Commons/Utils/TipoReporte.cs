@@ -1,0 +1,7 @@
+namespace MileLio.Commons.Utils
+{
+    public enum TipoReporte
+    {
+        Factura_Electronica_ITemas
+    }
+}

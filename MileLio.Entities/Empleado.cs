@@ -1,0 +1,7 @@
+namespace MileLio.Entities
+{
+    public class Empleado
+    {
+        public string FullNombre { get; set; }
+    }
+}

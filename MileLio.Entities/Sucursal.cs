@@ -1,0 +1,7 @@
+namespace MileLio.Entities
+{
+    public class Sucursal
+    {
+        public string Nombre { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace MileLio.Entities
+{
+    public class Usuario
+    {
+        public Empleado Empleado { get; set; }
+    }
+}
