@@ -1,3 +1,4 @@
+using MileLio.Commons.Utils;
 using System.Collections.Generic;
 
 namespace MileLio.Entities
@@ -11,7 +12,7 @@ namespace MileLio.Entities
         public static List<LoteCantidad> GetTextoLoteAsList(string textoLote)
         {
             var lotes = new List<LoteCantidad>();
-            if (string.IsNullOrWhiteSpace(textoLote))
+            if (textoLote.IsNullOrWhiteSpace())
                 return lotes;
 
             foreach (var entrada in textoLote.Split('|'))
