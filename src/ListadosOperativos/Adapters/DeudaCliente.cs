@@ -77,7 +77,6 @@ namespace MileLio.Reports.ListadosOperativos.Adapters
                     }
 
                     var diaUltimoPago = item.Vencimientos.Max(x => x.FechaSaldado);
-                    var importePendiente = item.ImportePendienteConSigno;
                     foreach (var vto in item.Vencimientos)
                     {
                         if (vto.FechaSaldado != null)
